@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Traininstantiation : MonoBehaviour {
+
+    void Awake()
+    {
+        // Needs a prefab at Resources/Trainupgrade/Train plus the train number, e.g.
+        // Trainupgrade/Train3.
+        GameObject cart = Instantiate(Resources.Load("Trainupgrade/Train" + Menu.Trainnumber) as GameObject, transform.position, transform.rotation) as GameObject;
+
+    }
+}
