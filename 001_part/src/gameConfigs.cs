@@ -80,6 +80,7 @@ public class gameConfigs : MonoBehaviour {
 				DontDestroyOnLoad(gameObject);	
 				print("AWAke function called in gameconfigs");
 				mee= this;
+				gamePackageID = Application.bundleIdentifier;
 		}
 		
 		

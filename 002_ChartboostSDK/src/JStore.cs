@@ -53,7 +53,7 @@ public class JStore : MonoBehaviour
 	
 	void checkLocks()
 	{
-		if(PlayerPrefs.GetString(gameEnum.NoAds) == "true")
+		if(PlayerPrefs.GetString(gameConfigs.NoAdsDone) == "true")
 		{
 			btn1.gameObject.SetActive(false);
 
