@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts as a fresh run of the game: an empty world, no stored preferences, and the scripts'
+// Each test starts as a first run of the game: an empty world, no stored preferences, and the scripts'
 // statics as they are at start.
 public abstract class Scene
 {
@@ -20,8 +20,14 @@ public abstract class Scene
 
 	protected Scene()
 	{
-		Host.Reset();
 		PlayerPrefs.DeleteAll();
+		restart();
+	}
+
+	// A new run of the game on the same device: the stored preferences stay.
+	protected static void restart()
+	{
+		Host.Reset();
 		AudioListener.volume = 1;
 		Camera.current = null;
 		foreach ((FieldInfo f, object v) in start) f.SetValue(null, v is List<string> l ? new List<string>(l) : v);
@@ -59,13 +65,18 @@ public abstract class Scene
 		receiver.SendMessage(message, other.GetComponent<Collider>() ?? other.AddComponent<Collider>());
 	}
 
-	// A config that stands for the server, reached by a file:// URL.
+	// A file that stands for what a server holds, reached by a file:// URL.
+	protected static string file(string text)
+	{
+		string path = Path.Combine(Path.GetTempPath(), "served-" + Guid.NewGuid());
+		File.WriteAllText(path, text);
+		return new Uri(path).AbsoluteUri;
+	}
+
 	protected static string config(string st = "0_3_14_0", string mpad = "need=\"false\"", string promo = "need=\"false\"")
 	{
-		string path = Path.Combine(Path.GetTempPath(), "config-" + Guid.NewGuid() + ".xml");
-		File.WriteAllText(path, "<gameconfigs><mpad " + mpad + " /><g1 st=\"" + st + "\" /><g2 st=\"0_1_1_0\" />"
+		return file("<gameconfigs><mpad " + mpad + " /><g1 st=\"" + st + "\" /><g2 st=\"0_1_1_0\" />"
 			+ "<mg1 linkto=\"http://more.example/p\" exitlinkto=\"http://more.example/pexit\" />"
 			+ "<mg2 linkto=\"http://more.example/l\" exitlinkto=\"http://more.example/lexit\" /><promo " + promo + " /></gameconfigs>");
-		return new Uri(path).AbsoluteUri;
 	}
 }
