@@ -38,7 +38,7 @@ public class GoogleIABManager : MonoBehaviour
 	public static Action<string> queryInventoryFailedEvent;
 
 	static GoogleIABManager mee;
-	readonly List<Action> answers = new List<Action>();
+	readonly List<(int frame, Action answer)> answers = new List<(int, Action)>();
 
 	internal static void later(Action answer)
 	{
@@ -48,14 +48,15 @@ public class GoogleIABManager : MonoBehaviour
 			DontDestroyOnLoad(go);
 			mee = go.AddComponent<GoogleIABManager>();
 		}
-		mee.answers.Add(answer);
+		mee.answers.Add((Time.frameCount, answer));
 	}
 
 	void Update()
 	{
-		List<Action> now = new List<Action>(answers);
-		answers.Clear();
-		foreach (Action a in now) a();
+		// Only what was asked in an earlier frame is answered now.
+		List<(int frame, Action answer)> now = answers.FindAll(a => a.frame < Time.frameCount);
+		answers.RemoveAll(a => a.frame < Time.frameCount);
+		foreach ((int frame, Action answer) a in now) a.answer();
 	}
 
 	public static void purchaseSucceeded(string productId)

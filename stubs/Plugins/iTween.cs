@@ -34,9 +34,11 @@ public class iTween : MonoBehaviour
 		float number(string key, float otherwise) { return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise; }
 	}
 
-	float value(string key, float start)
+	// The value k of the way from start to the key's value, which is set exactly at the end.
+	float toward(string key, float start, float k)
 	{
-		return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : start;
+		float end = Convert.ToSingle(args[key]);
+		return k >= 1 ? end : start + (end - start) * k;
 	}
 
 	float eased(float t)
@@ -68,15 +70,15 @@ public class iTween : MonoBehaviour
 		if (fade)
 		{
 			Color c = color;
-			c.a = fromAlpha + (value("alpha", fromAlpha) - fromAlpha) * k;
+			c.a = toward("alpha", fromAlpha, k);
 			color = c;
 		}
 		else
 		{
 			Vector3 p = transform.position;
-			if (args.ContainsKey("x")) p.x = from.x + (value("x", 0) - from.x) * k;
-			if (args.ContainsKey("y")) p.y = from.y + (value("y", 0) - from.y) * k;
-			if (args.ContainsKey("z")) p.z = from.z + (value("z", 0) - from.z) * k;
+			if (args.ContainsKey("x")) p.x = toward("x", from.x, k);
+			if (args.ContainsKey("y")) p.y = toward("y", from.y, k);
+			if (args.ContainsKey("z")) p.z = toward("z", from.z, k);
 			transform.position = p;
 		}
 		if (t < 1) return;

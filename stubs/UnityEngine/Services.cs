@@ -121,6 +121,7 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
+		public static int frameCount { get { return Host.frameCount; } }
 	}
 
 	public static class Debug
