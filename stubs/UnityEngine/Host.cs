@@ -103,7 +103,7 @@ namespace UnityEngine
 			int index = levels.IndexOf(levelToLoad);
 			levelToLoad = null;
 			foreach (MonoBehaviour b in live().ToList())
-				if (method(b.GetType(), "OnLevelWasLoaded", 1) != null) call(b, method(b.GetType(), "OnLevelWasLoaded", 1), new object[] { index });
+				if (method(b.GetType(), "OnLevelWasLoaded", 1) is MethodInfo m) call(b, m, new object[] { index });
 		}
 
 		static void remove(GameObject g)
