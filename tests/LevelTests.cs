@@ -99,15 +99,42 @@ public class LevelTests : Scene
 		Assert.False(shown("Bogie5(Clone)") || shown("Bogie4(Clone)"));
 	}
 
-	[Fact]
-	public void GoodsAreShownDetachedAndLifted()
+	static Goods goodsCrate(Transform parent = null)
 	{
-		GameObject wagon = make("Wagon", 0, 1, 0);
-		GameObject crate = make("Crate", 0, 1, 0, wagon.transform);
+		GameObject crate = make("Crate", 0, 1, 0, parent);
 		crate.AddComponent<Renderer>();
 		make("Crate", 0, 1, 0, crate.transform).AddComponent<Renderer>();
 		Goods goods = crate.AddComponent<Goods>();
 		goods.ymax = 5;
+		return goods;
+	}
+
+	[Fact]
+	public void FinishingAStopPlacesTheBogieAndLiftsTheGoods()
+	{
+		goodsStops(3);
+		Move.finishcount = 3;
+		GameObject train = make("Player", tag: "Playerbody");
+		train.AddComponent<Move>();
+		GameObject finish = make("Finish");
+		make("Train3", parent: finish.transform);
+		finish.AddComponent<Trainfinishpoint>();
+		Goods goods = goodsCrate();
+		Host.Frame(0.02f);
+		touch(train, "OnTriggerEnter", make("Tree"));
+		Assert.Equal(0, Move.finishcount);
+		touch(train, "OnTriggerEnter", GameObject.Find("Train3"));
+		Host.Run(0.8f);
+		Assert.Equal(1, Move.finishcount);
+		Assert.Same(GameObject.Find("Goodstransfer1").transform, GameObject.Find("Bogie3(Clone)").transform.parent);
+		Assert.True(goods.transform.position.y > 1);
+	}
+
+	[Fact]
+	public void GoodsAreShownDetachedAndLifted()
+	{
+		Goods goods = goodsCrate(make("Wagon", 0, 1, 0).transform);
+		GameObject crate = goods.gameObject;
 		goods.xmax = 3;
 		goods.finalypos = 2;
 		Host.Run(0.5f);

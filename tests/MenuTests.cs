@@ -29,6 +29,7 @@ public class MenuTests : Scene
 	{
 		Application.LoadLevel("Menu");
 		Host.Frame(0.02f);
+		make("Menu").AddComponent<Menu>();
 		foreach (string n in new[] { "Select", "Status", "Upgradebuy", "Upgradedetails", "Trainname" }) gui(n);
 		GameObject trains = make("Trains");
 		for (int i = 1; i <= 6; i++) make("Train" + i, parent: trains.transform);
@@ -40,15 +41,13 @@ public class MenuTests : Scene
 	[Fact]
 	public void TrainShownWithItsLockAndTextures()
 	{
-		Menu.Trainnumber = 2;
-		PlayerPrefs.SetString(gameEnum.Train2unlocked, "true");
 		Trainenginechange change = menuTrains();
-		Assert.Equal(new[] { "Train2" }, Enumerable.Range(1, 6).Select(i => GameObject.Find("Train" + i)).Where(g => g).Select(g => g.name));
-		Assert.Equal(new[] { "Unlock", "Available", null, "Train2", "Train2" }, new[] { "Select", "Status", "Upgradebuy", "Upgradedetails", "Trainname" }.Select(texture));
+		Assert.Equal(new[] { "Train1" }, Enumerable.Range(1, 6).Select(i => GameObject.Find("Train" + i)).Where(g => g).Select(g => g.name));
+		Assert.Equal(new[] { "Unlock", "Available", null, "Train1", "Train1" }, new[] { "Select", "Status", "Upgradebuy", "Upgradedetails", "Trainname" }.Select(texture));
 		Menu.Trainnumber = 3;
 		change.changeengine();
 		Assert.True(GameObject.Find("Train3"));
-		Assert.False(GameObject.Find("Train2"));
+		Assert.False(GameObject.Find("Train1"));
 		Assert.Equal(new[] { "Lock", null, "Buynow2", "Train3" }, new[] { "Select", "Status", "Upgradebuy", "Trainname" }.Select(texture));
 	}
 
@@ -56,6 +55,7 @@ public class MenuTests : Scene
 	public void EachTrainReadsItsOwnUnlockKeyAndBuyTexture()
 	{
 		Trainenginechange change = menuTrains();
+		PlayerPrefs.DeleteAll();
 		string[] buy = { "Buynow", "Buynow1", "Buynow2", "Buynow3", "Buynow4", "Buynow5" };
 		for (int i = 1; i <= 6; i++)
 		{
@@ -163,6 +163,11 @@ public class MenuTests : Scene
 	[Fact]
 	public void StoreGrantsWhatARaisedSuccessOrTheInventoryHolds()
 	{
+		store();
+		Application.LoadLevel("Level1");
+		Host.Frame(0.02f);
+		Application.LoadLevel("Menu");
+		Host.Frame(0.02f);
 		JStore shop = store();
 		GoogleIABManager.purchaseSucceeded(Sku + "30kcoins");
 		GoogleIABManager.purchaseSucceeded(Sku + "300kcoins");
@@ -317,7 +322,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void LevelsRowFollowsARightwardDragOnly()
 	{
-		Assert.True(drag(100, 300) > 0);
+		Assert.Equal(0.2f, drag(100, 300), 2);
 		Assert.Equal(0f, drag(100, 105));
 		Assert.Equal(0f, drag(300, 100));
 	}

@@ -28,6 +28,8 @@ public class ImageLoader : MonoBehaviour {
 		{
 				var www = new WWW(imgPath);
 				yield return www;
+				// An ad that arrives after the menu is loaded is not shown.
+				if (Application.loadedLevelName == menuLevelName) yield break;
 				if (www.error == null){
 					menuAd = new GameObject("MenuAd");
 					menuAd.AddComponent("GUITexture");

@@ -51,6 +51,15 @@ public class JStore : MonoBehaviour
     }
 	
 	
+	// The billing events outlive the store, so a gone store stops answering them.
+	void OnDestroy()
+	{
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+	}
+	
 	void checkLocks()
 	{
 		if(PlayerPrefs.GetString(gameConfigs.NoAdsDone) == "true")

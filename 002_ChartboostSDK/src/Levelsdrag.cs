@@ -17,7 +17,7 @@ public class Levelsdrag : MonoBehaviour {
 			print ("asdfa " + dis);
 			// Only rightward drags past 10 pixels move the row.
 			if(dis > 0.001f){
-				iTween.MoveTo(Parent.gameObject,iTween.Hash("x", Parent.position.x + dis/10000,"time",0, "delay", 0,"easetype", "easeiNExpo"));
+				iTween.MoveTo(Parent.gameObject,iTween.Hash("x", Parent.position.x + dis,"time",0, "delay", 0,"easetype", "easeiNExpo"));
 			}	
 		}
 	}

@@ -13,7 +13,8 @@ public class Menu : MonoBehaviour {
 	public static int upgradeshowed;
 
 	void Awake () {
-		// Trains 2 to 5 start locked; a stored value is kept.
+		// Train 1 starts unlocked and trains 2 to 5 locked; a stored value is kept.
+		if(!PlayerPrefs.HasKey(gameEnum.Train1unlocked)) PlayerPrefs.SetString(gameEnum.Train1unlocked,"true");
 		foreach(string key in new string[]{gameEnum.Train2unlocked, gameEnum.Train3unlocked, gameEnum.Train4unlocked, gameEnum.Train5unlocked})
 		{
 			if(!PlayerPrefs.HasKey(key)) PlayerPrefs.SetString(key,"false");

@@ -93,7 +93,7 @@ namespace UnityEngine
 			foreach (Object o in destroying.ToList())
 			{
 				if (o is GameObject g) remove(g);
-				else if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
+				else if (o is Component c) { drop(c); c.gameObject.components.Remove(c); }
 			}
 			destroying.Clear();
 			if (levelToLoad == null) return;
@@ -108,10 +108,19 @@ namespace UnityEngine
 
 		static void remove(GameObject g)
 		{
+			if (g.destroyed) return;
 			foreach (Transform c in g.transform) remove(c.gameObject);
 			g.destroyed = true;
-			foreach (Component c in g.components) c.destroyed = true;
+			foreach (Component c in g.components) drop(c);
 			objects.Remove(g);
+		}
+
+		// A behaviour that goes is told by OnDestroy, as Unity does.
+		static void drop(Component c)
+		{
+			if (c.destroyed) return;
+			c.destroyed = true;
+			if (c is MonoBehaviour b) call(b, "OnDestroy");
 		}
 
 		internal static MethodInfo method(Type t, string name, int parameters)
