@@ -166,22 +166,20 @@ public class ConfigKitTests : Scene
 		gameConfigs kit = launcher(config("0_3_4_0"));
 		kit.runActions(gameConfigs.LEVELFAIL_page);
 		kit.AdmobTimer = 1000;
-		Host.Run(30, 0.5f);
-		kit.runActions(gameConfigs.LEVELFAIL_page);
-		Assert.Equal(0, logged(Java + "SHOWRATING()"));
-		Host.Run(31, 0.5f);
-		kit.runActions(gameConfigs.LEVELFAIL_page);
-		Assert.Equal(1, logged(Java + "SHOWRATING()"));
-		Host.Run(178, 0.5f);
-		kit.runActions(gameConfigs.LEVELFAIL_page);
-		Assert.Equal(1, logged(Java + "SHOWRATING()"));
-		Host.Run(3, 0.5f);
-		kit.runActions(gameConfigs.LEVELFAIL_page);
-		Assert.Equal(2, logged(Java + "SHOWRATING()"));
+		Assert.Equal(0, promptsAfter(30));
+		Assert.Equal(1, promptsAfter(31));
+		Assert.Equal(1, promptsAfter(178));
+		Assert.Equal(2, promptsAfter(3));
 		PlayerPrefs.SetString("rated", "true");
-		Host.Run(300, 0.5f);
-		kit.runActions(gameConfigs.LEVELFAIL_page);
-		Assert.Equal(2, logged(Java + "SHOWRATING()"));
+		Assert.Equal(2, promptsAfter(300));
+
+		// The level-fail page after that many more seconds: the rating prompts shown so far.
+		int promptsAfter(float seconds)
+		{
+			Host.Run(seconds, 0.5f);
+			kit.runActions(gameConfigs.LEVELFAIL_page);
+			return logged(Java + "SHOWRATING()");
+		}
 	}
 
 	[Fact]
