@@ -377,8 +377,10 @@ public class MenuTests : Scene
 		Host.Run(3.5f);
 		Assert.Equal(63, TestTimer.time1);
 		Application.LoadLevel("Level1");
-		Host.Run(1);
-		Assert.Equal(64, TestTimer.time1);
+		Host.Frame(0.02f);
+		make("Timer").AddComponent<TestTimer>();
+		Host.Run(1.6f);
+		Assert.Equal(65, TestTimer.time1);
 		TestTimer.instance.ResetTimer();
 		Assert.Equal(0, TestTimer.time1);
 		Host.Run(2.5f);

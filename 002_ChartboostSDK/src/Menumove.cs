@@ -15,7 +15,7 @@ public class Menumove : MonoBehaviour {
 	Physics.IgnoreLayerCollision(8,8,false);
 	}
 		
-   private void Update(){
+   private void FixedUpdate(){
    if(isstart)
    {
        rigidbody.AddRelativeTorque(5000f, 0f, 0f);

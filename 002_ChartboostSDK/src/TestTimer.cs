@@ -9,6 +9,8 @@ public class TestTimer : MonoBehaviour {
 
 	public static TestTimer instance;
 	void Start () {
+		// A second copy, made when its scene loads again, goes; the first timer keeps counting.
+		if (instance != null && instance != this) { Destroy(gameObject); return; }
 		instance = this;
 		DontDestroyOnLoad(gameObject);
         InvokeRepeating("Timer", 1, 1);

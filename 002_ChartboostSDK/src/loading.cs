@@ -35,12 +35,18 @@ public class loading : MonoBehaviour {
         iTween.MoveTo(GameObject.Find("Loadingtrain"), iTween.Hash("x", 0.6, "time", 15, "delay", 0.5, "easeType", "easeOutExpo"));
     }
 
+    private bool isloading;
+
     void Update()
     {
         float load = Application.GetStreamProgressForLevel("" + levelname);
-        // A new coroutine starts every frame, each waiting the current progress value (0 to 1) in
-        // seconds before loading.
-        StartCoroutine(waittoload(load));
+        // Once the level has streamed in, one coroutine waits the progress value (1) in seconds
+        // and loads it.
+        if (load >= 1 && !isloading)
+        {
+            isloading = true;
+            StartCoroutine(waittoload(load));
+        }
     }
 
     IEnumerator waittoload(float sec)
