@@ -16,7 +16,7 @@ public class Goods : MonoBehaviour {
 		xmin = transform.position.x;
 
 		transform.renderer.enabled = false;
-		transform.FindChild ("" + name).renderer.enabled = false;
+		transform.FindChild (name).renderer.enabled = false;
 	}
 
 	void Update () {
@@ -27,7 +27,7 @@ public class Goods : MonoBehaviour {
 			// Detached so later parent movement no longer carries the goods.
 			transform.parent = null;
 			transform.renderer.enabled = true;
-			transform.FindChild ("" + name).renderer.enabled = true;
+			transform.FindChild (name).renderer.enabled = true;
 			islifted = true;
 	// Delays count from this frame, so the hops chain: up from 0.5s to 1s, down from 1s to 2s,
 	// across from 1.5s to 3s, to finalypos from 2s, back to ymin from 4s.

@@ -20,9 +20,9 @@ public class Intro : MonoBehaviour {
 		}
 		// Calls after this keep arriving, but with i past 4 they change nothing.
 		if (i == 4) {
-			(GetComponent<camfollow> () as Behaviour).enabled = true;
+			GetComponent<camfollow>().enabled = true;
 			
-			(GetComponent<Intro>()).enabled = false;
+			GetComponent<Intro>().enabled = false;
 		}
 	}
 }

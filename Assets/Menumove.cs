@@ -7,7 +7,7 @@ public class Menumove : MonoBehaviour {
 	
 	private void Start(){
 	// Keeps the screen awake while the menu idles.
-	Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+	Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	StartCoroutine(waitforstart());
 	rigidbody.maxAngularVelocity = 50f;
 	

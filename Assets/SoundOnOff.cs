@@ -40,12 +40,12 @@ public class SoundOnOff : MonoBehaviour
         if (PlayerPrefs.GetString("Sound") != "On")
         {
             AudioListener.volume = 0;
-			guiTexture.guiTexture.texture = OffTexture;
+			guiTexture.texture = OffTexture;
         } 
         else
         {
             AudioListener.volume = 1;
-			guiTexture.guiTexture.texture = onTexture;
+			guiTexture.texture = onTexture;
         }  
     }
 
@@ -54,7 +54,7 @@ public class SoundOnOff : MonoBehaviour
         // Toggles from the stored value, not from the current volume.
         if (PlayerPrefs.GetString("Sound") != "On")
         {
-            guiTexture.guiTexture.texture = onTexture;
+            guiTexture.texture = onTexture;
 			Debug.Log("On");	
             PlayerPrefs.SetString("Sound", "On");
             AudioListener.volume = 1;
@@ -63,7 +63,7 @@ public class SoundOnOff : MonoBehaviour
         else
         {
             AudioListener.volume = 0;
-            guiTexture.guiTexture.texture = OffTexture;
+            guiTexture.texture = OffTexture;
             PlayerPrefs.SetString("Sound", "Off");
 			Debug.Log("Off");
         }

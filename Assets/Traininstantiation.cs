@@ -6,7 +6,7 @@ public class Traininstantiation : MonoBehaviour {
     {
         // Needs a prefab at Resources/Trainupgrade/Train plus the train number, e.g.
         // Trainupgrade/Train3.
-        GameObject cart = Instantiate(Resources.Load("Trainupgrade/Train" + Menu.Trainnumber) as GameObject, transform.position, transform.rotation) as GameObject;
+        Instantiate(Resources.Load("Trainupgrade/Train" + Menu.Trainnumber) as GameObject, transform.position, transform.rotation);
 
     }
 }

@@ -501,12 +501,12 @@ public class gameConfigs : MonoBehaviour {
 							}catch(System.Exception er) {print("balutm not found linktomgto in XML" +er);}
 							print("menu link to "+menuAdClickLink);
 						}
-						XmlNode allactionGp = doc.SelectNodes("gameconfigs/g"+((int)gameXML_ID))[0];
+						XmlNode allactionGp = doc.SelectNodes("gameconfigs/g"+gameXML_ID)[0];
 						// The "st" value is split on '_': part 0 goes to the menu ad loader, parts
 						// 1 and 2 are page-digit strings for the interstitial and AdMob actions,
 						// and part 3 is the promo flag. It needs at least three parts, and a
 						// fourth when the promo node has need="true".
-						string[] responptions = (allactionGp.Attributes.GetNamedItem("st").Value).Split('_');
+						string[] responptions = allactionGp.Attributes.GetNamedItem("st").Value.Split('_');
 						if(needMenuAd) if(responptions[0]!=null) ImageLoader.mee.loadImageForMenuAd(responptions[0],menuAdImgPath);
 						
 						if(responptions[1]!=null) checkpages(responptions[1],ACTION_Chart);
