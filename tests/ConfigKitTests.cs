@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 7: the ad and config kit on the LoadingScene's launcher object.
+// The ad and config kit on the LoadingScene's launcher object.
 public class ConfigKitTests : Scene
 {
 	const string Java = "com.example.passmsg.MainActivity.";

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 21 to 33: the level scenes. The host sends the trigger, mouse and render messages.
+// The level scenes. The host sends the trigger, mouse and render messages.
 public class LevelTests : Scene
 {
 	static bool shown(string name) { return GameObject.Find(name); }

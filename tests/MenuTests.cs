@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 to 20: the menu, store and loading scenes.
+// The menu, store and loading scenes.
 public class MenuTests : Scene
 {
 	static string texture(string name) { GUITexture t = GameObject.Find(name).guiTexture; return t.texture ? t.texture.name : null; }
